@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class hyperBatControl : MonoBehaviour {
+	private Vector3 mousePosition;
+	private float finalXPos;
+	private Vector3 lastMouse;
+	
+	
+	// Update bat position
+    void FixedUpdate() {
+		mousePosition.x += Input.GetAxis("Horizontal")*16;
+		if (mousePosition.x < 92) {
+			mousePosition.x = 92;
+		}
+		if (mousePosition.x > 447) {
+			mousePosition.x = 447;
+		}
+		if (Input.mousePosition != lastMouse) {
+			mousePosition = Input.mousePosition;
+		}
+		lastMouse = Input.mousePosition;
+		finalXPos = 10.8f/Screen.width*mousePosition.x-5.4f;
+		finalXPos = transform.position.x+(finalXPos-transform.position.x)/2;
+		if (finalXPos < -3.55f) {
+			finalXPos = -3.55f;
+		}
+		if (finalXPos > 3.55f) {
+			finalXPos = 3.55f;
+		}
+		transform.position = new Vector2(finalXPos,transform.position.y);
+    } // End FixedUpdate
+} // End hyperBatControl

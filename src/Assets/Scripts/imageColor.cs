@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class imageColor : MonoBehaviour
+{
+    void Update()
+    {
+        GetComponent<Image>().color = colorDriver.currentColor;
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class splashScript : MonoBehaviour
+{
+    void moveNext()
+    {
+        Application.LoadLevel("menu");
+    }
+
+	public splashScript(){
+	}
+
+    // Use this for initialization
+    void Start(){
+        Invoke("moveNext", 2f);
+    }
+}
