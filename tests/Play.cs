@@ -15,9 +15,19 @@ static class Play {
 	public static void Start(params string[] savedPrefs) {
 		Environment.SetEnvironmentVariable("PLAYERPREFS", prefs);
 		File.WriteAllLines(prefs, savedPrefs);
+		Restart();
+	}
+
+	// A new process: only the saved settings are kept.
+	public static void Restart() {
 		variableKeeper.hyperScore = variableKeeper.topHyperScore = 0;
 		Console.SetOut(output = new StringWriter());
 		Example.Game.Start();
+	}
+
+	public static void AtMenu(params string[] savedPrefs) {
+		Start(savedPrefs);
+		Run("wait 2");
 	}
 
 	public static void Run(params string[] commands) {
