@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using UnityStandardAssets.ImageEffects;
 
 namespace Example {
 	// Each scene's objects, with their scripts, components and public fields set as the editor would have.
@@ -11,6 +12,10 @@ namespace Example {
 			Engine.scenes["settings"] = Settings;
 			Engine.scenes["scores"] = Scores;
 			Engine.scenes["hyperWarning"] = HyperWarning;
+			Engine.scenes["classic"] = Classic;
+			Engine.scenes["classicReplay"] = ClassicReplay;
+			Engine.scenes["hyper"] = Hyper;
+			Engine.scenes["hyperReplay"] = HyperReplay;
 		}
 
 		static GameObject Make(string name, float x, float y) {
@@ -58,6 +63,57 @@ namespace Example {
 			Make("backToMenu", 0, 0).AddComponent<backToMenu>();
 		}
 
+		static GameObject Solid(string name, float x, float y, float width, float height) {
+			GameObject solid = Make(name, x, y);
+			solid.AddComponent<Collider2D>().size = new Vector2(width, height);
+			return solid;
+		}
+
+		static GameObject Coloured(GameObject gameObject) {
+			gameObject.AddComponent<Renderer>();
+			gameObject.AddComponent<colorCycle>();
+			return gameObject;
+		}
+
+		static Transform Ball() {
+			GameObject ball = Solid("ball", 0, 0, 0.3f, 0.3f);
+			ball.AddComponent<Rigidbody2D>();
+			ball.AddComponent<AudioSource>();
+			ball.AddComponent<ballRandomizer>().blip = new AudioClip("blip");
+			ball.AddComponent<Renderer>();
+			ball.AddComponent<colorInverted>();
+			return ball.transform;
+		}
+
+		static void SideWalls() {
+			Coloured(Solid("left", -4.55f, 0, 1, 20));
+			Coloured(Solid("right", 4.55f, 0, 1, 20));
+		}
+
+		// The ball, the bat, the walls and the score of a single-player game.
+		static (Transform ball, Transform bat, Text score) Field<TBat>() where TBat : MonoBehaviour, new() {
+			Transform ball = Ball();
+			GameObject bat = Coloured(Solid("bat", 0, -6.5f, 1.5f, 0.3f));
+			bat.AddComponent<TBat>();
+			SideWalls();
+			Coloured(Solid("top", 0, 7.25f, 10, 1));
+			return (ball, bat.transform, Label("score", 0, 6, "0.0"));
+		}
+
+		static GameObject Game(out AudioClip death) {
+			GameObject game = Make("game", 0, 0);
+			game.AddComponent<AudioSource>();
+			death = new AudioClip("death");
+			return game;
+		}
+
+		// The result screen's texts: last score, status and best.
+		static (Text lastScore, Text status, Text best) Replay(string mode) {
+			GoTo("retry", 0, -4, mode);
+			BackToMenu();
+			return (Label("lastScore", 0, 4, ""), Label("status", 0, 2, ""), Label("best", 0, 0, ""));
+		}
+
 		static void Splash() {
 			Make("variableKeeper", 0, 0).AddComponent<variableKeeper>();
 			Make("colorDriver", 0, 0).AddComponent<colorDriver>();
@@ -103,6 +159,41 @@ namespace Example {
 			Make("cover", 0, 0).AddComponent<Image>().gameObject.AddComponent<coverColor>();
 			Label("warning", 0, 2, "LAST 60 SECONDS IN CLASSIC\nTO UNLOCK HYPER MODE");
 			BackToMenu();
+		}
+	
+		static void Classic() {
+			(Transform ball, Transform bat, Text score) = Field<batControl>();
+			classicCameraAnimations animations = Camera().gameObject.AddComponent<classicCameraAnimations>();
+			animations.ballTransformTarget = ball;
+			animations.batTransformTarget = bat;
+			classicGameScript game = Game(out AudioClip death).AddComponent<classicGameScript>();
+			(game.scoreText, game.ballTransform, game.death) = (score, ball, death);
+		}
+
+		static void ClassicReplay() {
+			classicTextSetter setter = Make("replay", 0, 0).AddComponent<classicTextSetter>();
+			(setter.lastScore, setter.statusText, setter.topScore) = Replay("classic");
+		}
+
+		static void Hyper() {
+			(Transform ball, Transform bat, Text score) = Field<hyperBatControl>();
+			GameObject camera = Camera().gameObject;
+			hyperCameraAnimations animations = camera.AddComponent<hyperCameraAnimations>();
+			animations.ballTransformTarget = ball;
+			animations.batTransformTarget = bat;
+			camera.AddComponent<BlurOptimized>();
+			camera.AddComponent<Twirl>();
+			camera.AddComponent<Fisheye>();
+			hyperGameScript game = Game(out AudioClip death).AddComponent<hyperGameScript>();
+			(game.scoreText, game.ballTransform, game.death) = (score, ball, death);
+			GameObject music = Make("music", 0, 0);
+			music.AddComponent<AudioSource>().clip = new AudioClip("hyper");
+			music.AddComponent<hyperMusic>();
+		}
+
+		static void HyperReplay() {
+			hyperTextSetter setter = Make("replay", 0, 0).AddComponent<hyperTextSetter>();
+			(setter.lastScore, setter.statusText, setter.topScore) = Replay("hyper");
 		}
 	}
 }

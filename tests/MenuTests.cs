@@ -8,15 +8,18 @@ public class MenuTests {
 	[Fact]
 	public void EachButtonOpensItsScene() {
 		Play.AtMenu();
-		foreach ((string button, string scene) in new[] { ("settings", "settings"), ("scores", "scores"), ("hyper", "hyperWarning") }) {
+		Assert.NotNull(GameObject.Find("locked"));
+		foreach ((string button, string scene) in new[] { ("classic", "classic"), ("settings", "settings"), ("scores", "scores"), ("hyper", "hyperWarning") }) {
 			Play.Run("click " + button);
 			Assert.Equal(scene, Application.loadedLevelName);
-			Play.Run("click menu");
-			Assert.Equal("menu", Application.loadedLevelName);
+			Play.Run("key escape");
 		}
-		Assert.NotNull(GameObject.Find("locked"));
 		Play.Run("click web");
 		Assert.EndsWith("url https://example.org/bat-and-ball\n", Play.Printed());
+		Play.AtMenu("hyperLocked=0");
+		Assert.Null(GameObject.Find("locked"));
+		Play.Run("click hyper");
+		Assert.Equal("hyper", Application.loadedLevelName);
 	}
 
 	[Fact]

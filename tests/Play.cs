@@ -27,7 +27,7 @@ static class Play {
 
 	public static void AtMenu(params string[] savedPrefs) {
 		Start(savedPrefs);
-		Run("wait 2");
+		Run("wait 2.1");
 	}
 
 	public static void Run(params string[] commands) {
@@ -41,6 +41,21 @@ static class Play {
 		string printed = output.ToString();
 		output.GetStringBuilder().Clear();
 		return printed;
+	}
+
+	// Plays a frame at a time until the game prints the line, for at most that long.
+	public static bool Until(string line, float seconds) {
+		for (int frame = 0; frame < seconds * 60 && !output.ToString().Contains(line); frame++) {
+			Engine.Frame();
+		}
+		return output.ToString().Contains(line);
+	}
+
+	// Plays as a player who keeps the bat under the ball.
+	public static void KeepUp(float seconds) {
+		for (float time = 0; time < seconds; time += 0.05f) {
+			Run("mouse " + (Get<Transform>("ball").position.x + 5.4f) * Screen.width / 10.8f, "wait 0.05");
+		}
 	}
 
 	public static string Saved() => File.ReadAllText(prefs);
