@@ -16,6 +16,8 @@ namespace Example {
 			Engine.scenes["classicReplay"] = ClassicReplay;
 			Engine.scenes["hyper"] = Hyper;
 			Engine.scenes["hyperReplay"] = HyperReplay;
+			Engine.scenes["versus"] = Versus;
+			Engine.scenes["versusReplay"] = VersusReplay;
 		}
 
 		static GameObject Make(string name, float x, float y) {
@@ -44,10 +46,12 @@ namespace Example {
 			button.onClick.AddListener(() => goTo.goTo(sceneName));
 		}
 
-		static Text Label(string name, float x, float y, string text) {
+		static Text Label(string name, float x, float y, string text, bool coloured = true) {
 			Text label = Make(name, x, y).AddComponent<Text>();
 			label.text = text;
-			label.gameObject.AddComponent<textColor>();
+			if (coloured) {
+				label.gameObject.AddComponent<textColor>();
+			}
 			return label;
 		}
 
@@ -194,6 +198,34 @@ namespace Example {
 		static void HyperReplay() {
 			hyperTextSetter setter = Make("replay", 0, 0).AddComponent<hyperTextSetter>();
 			(setter.lastScore, setter.statusText, setter.topScore) = Replay("hyper");
+		}
+	
+		static void Versus() {
+			Camera camera = Camera();
+			camera.gameObject.AddComponent<AudioSource>();
+			versusCameraAnimations animations = camera.gameObject.AddComponent<versusCameraAnimations>();
+			animations.ballTransformTarget = Ball();
+			Solid("topBat", 0, 6.5f, 1.5f, 0.3f).AddComponent<topBat>();
+			Solid("bottomBat", 0, -6.5f, 1.5f, 0.3f).AddComponent<bottomBat>();
+			SideWalls();
+			animations.topText = Label("topStart", 0, 3, "TOUCH TO START", false);
+			animations.bottomText = Label("bottomStart", 0, -3, "TOUCH TO START", false);
+			animations.topScoreText = Label("topScore", 0, 1, "0", false);
+			animations.bottomScoreText = Label("bottomScore", 0, -1, "0", false);
+			GameObject pause = Make("pause", 0, 0);
+			animations.pauseCanvas = pause.AddComponent<Canvas>();
+			animations.pauseCanvas.enabled = false;
+			animations.topResumeText = Label("topResume", 0, 3, "TOUCH TO RESUME", false);
+			animations.bottomResumeText = Label("bottomResume", 0, -3, "TOUCH TO RESUME", false);
+			animations.point = new AudioClip("point");
+		}
+
+		static void VersusReplay() {
+			versusTextSetter setter = Make("replay", 0, 0).AddComponent<versusTextSetter>();
+			setter.topScoreText = Label("topScore", 0, 2, "");
+			setter.bottomScoreText = Label("bottomScore", 0, -2, "");
+			GoTo("retry", 0, -4, "versus");
+			BackToMenu();
 		}
 	}
 }

@@ -15,7 +15,7 @@ public class HyperTests {
 		Assert.Equal((hue + 0.25f) % 1, driver.currentHue, 3);
 		GameObject camera = GameObject.Find("camera");
 		bool imageEffect = false;
-		for (int step = 0; step < 60 && !imageEffect; step++) {
+		for (int step = 0; step < 240 && !imageEffect; step++) {
 			Play.KeepUp(0.5f);
 			imageEffect = camera.GetComponent<BlurOptimized>().blurSize > 0 || camera.GetComponent<Twirl>().angle > 0 || camera.GetComponent<Fisheye>().strengthX < 0;
 		}

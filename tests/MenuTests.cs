@@ -9,7 +9,7 @@ public class MenuTests {
 	public void EachButtonOpensItsScene() {
 		Play.AtMenu();
 		Assert.NotNull(GameObject.Find("locked"));
-		foreach ((string button, string scene) in new[] { ("classic", "classic"), ("settings", "settings"), ("scores", "scores"), ("hyper", "hyperWarning") }) {
+		foreach ((string button, string scene) in new[] { ("classic", "classic"), ("versus", "versus"), ("settings", "settings"), ("scores", "scores"), ("hyper", "hyperWarning") }) {
 			Play.Run("click " + button);
 			Assert.Equal(scene, Application.loadedLevelName);
 			Play.Run("key escape");

@@ -45,6 +45,7 @@ static class Play {
 
 	// Plays a frame at a time until the game prints the line, for at most that long.
 	public static bool Until(string line, float seconds) {
+		Printed();
 		for (int frame = 0; frame < seconds * 60 && !output.ToString().Contains(line); frame++) {
 			Engine.Frame();
 		}
