@@ -104,10 +104,9 @@ namespace Example {
 			return (ball, bat.transform, Label("score", 0, 6, "0.0"));
 		}
 
-		static GameObject Game(out AudioClip death) {
+		static GameObject Game() {
 			GameObject game = Make("game", 0, 0);
 			game.AddComponent<AudioSource>();
-			death = new AudioClip("death");
 			return game;
 		}
 
@@ -170,8 +169,8 @@ namespace Example {
 			classicCameraAnimations animations = Camera().gameObject.AddComponent<classicCameraAnimations>();
 			animations.ballTransformTarget = ball;
 			animations.batTransformTarget = bat;
-			classicGameScript game = Game(out AudioClip death).AddComponent<classicGameScript>();
-			(game.scoreText, game.ballTransform, game.death) = (score, ball, death);
+			classicGameScript game = Game().AddComponent<classicGameScript>();
+			(game.scoreText, game.ballTransform, game.death) = (score, ball, new AudioClip("death"));
 		}
 
 		static void ClassicReplay() {
@@ -188,8 +187,8 @@ namespace Example {
 			camera.AddComponent<BlurOptimized>();
 			camera.AddComponent<Twirl>();
 			camera.AddComponent<Fisheye>();
-			hyperGameScript game = Game(out AudioClip death).AddComponent<hyperGameScript>();
-			(game.scoreText, game.ballTransform, game.death) = (score, ball, death);
+			hyperGameScript game = Game().AddComponent<hyperGameScript>();
+			(game.scoreText, game.ballTransform, game.death) = (score, ball, new AudioClip("death"));
 			GameObject music = Make("music", 0, 0);
 			music.AddComponent<AudioSource>().clip = new AudioClip("hyper");
 			music.AddComponent<hyperMusic>();
