@@ -41,9 +41,7 @@ namespace UnityEngine {
 			Send("Update");
 			foreach (var due in invokes.Where(i => i.time <= time + 1e-6).ToList()) {
 				invokes.Remove(due);
-				if (due.script.gameObject.alive) {
-					due.script.Call(due.methodName);
-				}
+				due.script.Call(due.methodName);
 			}
 			Send("LateUpdate");
 			Input.keysDown.Clear();
@@ -55,13 +53,13 @@ namespace UnityEngine {
 		}
 
 		static void Send(string methodName) {
-			foreach (MonoBehaviour script in Scripts().Where(s => s.started && s.gameObject.alive)) {
+			foreach (MonoBehaviour script in Scripts().Where(s => s.started)) {
 				script.Call(methodName);
 			}
 		}
 
+		// A removed object's pending Invokes go with it.
 		static void Remove(GameObject gameObject) {
-			gameObject.alive = false;
 			objects.Remove(gameObject);
 			invokes.RemoveAll(i => i.script.gameObject == gameObject);
 		}
@@ -86,7 +84,7 @@ namespace UnityEngine {
 		// Moves each body, then pushes it out of any box it overlaps and bounces it off.
 		internal static void Step() {
 			foreach (Rigidbody2D body in Engine.objects.Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null).ToList()) {
-				body.velocity = body.velocity + body.force * step;
+				body.velocity += body.force * step;
 				body.force = new Vector2(0, 0);
 				body.transform.position += (Vector3)(body.velocity * step);
 				Collider2D box = body.GetComponent<Collider2D>();

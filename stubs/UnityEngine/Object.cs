@@ -20,7 +20,6 @@ namespace UnityEngine {
 	public class GameObject : Object {
 		internal readonly List<Component> components = new List<Component>();
 		internal bool kept;
-		internal bool alive = true;
 
 		public Transform transform { get; }
 
