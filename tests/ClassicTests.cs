@@ -34,6 +34,9 @@ public class ClassicTests {
 		Assert.Equal(-3.55f, bat.position.x);
 		Play.Run("axis 1", "wait 1");
 		Assert.Equal(10.8f / 540 * 447 - 5.4f, bat.position.x, 3);
+		Screen.width = 1080;
+		Play.Run("wait 1.5");
+		Assert.Equal(10.8f / 540 * 447 - 5.4f, bat.position.x, 3);
 	}
 
 	[Fact]

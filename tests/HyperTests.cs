@@ -13,6 +13,9 @@ public class HyperTests {
 		float hue = driver.currentHue;
 		Play.Run("wait 0.5");
 		Assert.Equal((hue + 0.25f) % 1, driver.currentHue, 3);
+		Screen.width = 1080;
+		Play.Run("axis 1", "wait 1.5", "axis 0");
+		Assert.Equal(10.8f / 540 * 447 - 5.4f, Play.Get<Transform>("bat").position.x, 3);
 		GameObject camera = GameObject.Find("camera");
 		bool imageEffect = false;
 		for (int step = 0; step < 240 && !imageEffect; step++) {

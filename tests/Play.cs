@@ -21,6 +21,7 @@ static class Play {
 	// A new process: only the saved settings are kept.
 	public static void Restart() {
 		variableKeeper.hyperScore = variableKeeper.topHyperScore = 0;
+		Screen.width = 540;
 		Console.SetOut(output = new StringWriter());
 		Example.Game.Start();
 	}

@@ -38,7 +38,7 @@ namespace UnityEngine {
 	}
 
 	public static class Screen {
-		public static int width => 540;
+		public static int width = 540;
 		public static int height => 960;
 	}
 

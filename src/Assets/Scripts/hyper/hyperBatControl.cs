@@ -9,11 +9,11 @@ public class hyperBatControl : MonoBehaviour {
 	// Update bat position
     void FixedUpdate() {
 		mousePosition.x += Input.GetAxis("Horizontal")*16;
-		if (mousePosition.x < 92) {
-			mousePosition.x = 92;
+		if (mousePosition.x < Screen.width*92/540f) {
+			mousePosition.x = Screen.width*92/540f;
 		}
-		if (mousePosition.x > 447) {
-			mousePosition.x = 447;
+		if (mousePosition.x > Screen.width*447/540f) {
+			mousePosition.x = Screen.width*447/540f;
 		}
 		if (Input.mousePosition != lastMouse) {
 			mousePosition = Input.mousePosition;
