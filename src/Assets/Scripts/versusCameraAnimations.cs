@@ -279,9 +279,9 @@ public class versusCameraAnimations : MonoBehaviour {
     {
         transform.position = new Vector3(0, 0, -10); // make sure the camera stays where it's supposed to
         transform.rotation = Quaternion.identity; // BREAK A ROTATION 
-        if ((float)Screen.width / (float)Screen.height < 0.667f)
+        if ((float)Screen.width / Screen.height < 0.667f)
         {
-            GetComponent<Camera>().fieldOfView = 78 + (1f - ((float)Screen.width / (float)Screen.height) * 1.5f) * 65;
+            GetComponent<Camera>().fieldOfView = 78 + (1f - ((float)Screen.width / Screen.height) * 1.5f) * 65;
         }
         else
         {
@@ -297,11 +297,11 @@ public class versusCameraAnimations : MonoBehaviour {
             {
                 // this is a spin in place effect:
 
-                transform.RotateAround(Vector3.zero, Vector3.right, (float)currentEffects[i + 1] / (float)currentEffects[i + 2] * 360);
+                transform.RotateAround(Vector3.zero, Vector3.right, (float)currentEffects[i + 1] / currentEffects[i + 2] * 360);
 
                 if (currentEffects[i + 1] < currentEffects[i + 2] * 0.25f)
                 {
-                    transform.Translate(Vector3.back * 5f * ((float)currentEffects[i + 1] / (currentEffects[i + 2] * 0.25f)));
+                    transform.Translate(Vector3.back * 5f * (currentEffects[i + 1] / (currentEffects[i + 2] * 0.25f)));
                 }
                 else if (currentEffects[i + 1] < currentEffects[i + 2] * 0.5f)
                 {
@@ -313,14 +313,14 @@ public class versusCameraAnimations : MonoBehaviour {
                 }
                 else
                 {
-                    transform.Translate(Vector3.back * (5f - 5f * (((float)currentEffects[i + 1] - currentEffects[i + 2] * 0.75f) / (currentEffects[i + 2] * 0.25f))));
+                    transform.Translate(Vector3.back * (5f - 5f * ((currentEffects[i + 1] - currentEffects[i + 2] * 0.75f) / (currentEffects[i + 2] * 0.25f))));
                 }
             }
             else if (currentEffects[i] == 1)
             {
                 if (currentEffects[i + 1] < currentEffects[i + 2] * 0.1f)
                 {
-                    transform.RotateAround(Vector3.zero, Vector3.up, ((float)currentEffects[i + 1] / (currentEffects[i + 2] * 0.1f)) * 180);
+                    transform.RotateAround(Vector3.zero, Vector3.up, (currentEffects[i + 1] / (currentEffects[i + 2] * 0.1f)) * 180);
                 }
                 else if (currentEffects[i + 1] < currentEffects[i + 2] * 0.9f)
                 {
@@ -328,14 +328,14 @@ public class versusCameraAnimations : MonoBehaviour {
                 }
                 else
                 {
-                    transform.RotateAround(Vector3.zero, Vector3.down, 180 - ((float)currentEffects[i + 1] - currentEffects[i + 2] * 0.9f) / (currentEffects[i + 2] * 0.1f) * 180);
+                    transform.RotateAround(Vector3.zero, Vector3.down, 180 - (currentEffects[i + 1] - currentEffects[i + 2] * 0.9f) / (currentEffects[i + 2] * 0.1f) * 180);
                 }
             }
             else if (currentEffects[i] == 2)
             {
                 if (currentEffects[i + 1] < currentEffects[i + 2] * 0.1f)
                 {
-                    transform.Rotate((-ballTransformTarget.position.y / 7) * 21 * ((float)currentEffects[i + 1] / (currentEffects[i + 2] * 0.1f)), (ballTransformTarget.position.x / 4.3f) * 12.9f * ((float)currentEffects[i + 1] / (currentEffects[i + 2] * 0.1f)), 0);
+                    transform.Rotate((-ballTransformTarget.position.y / 7) * 21 * (currentEffects[i + 1] / (currentEffects[i + 2] * 0.1f)), (ballTransformTarget.position.x / 4.3f) * 12.9f * (currentEffects[i + 1] / (currentEffects[i + 2] * 0.1f)), 0);
                 }
                 else if (currentEffects[i + 1] < currentEffects[i + 2] * 0.9f)
                 {
@@ -343,14 +343,14 @@ public class versusCameraAnimations : MonoBehaviour {
                 }
                 else
                 {
-                    transform.Rotate((-ballTransformTarget.position.y / 7) * 21 * (1f - ((float)currentEffects[i + 1] - currentEffects[i + 2] * 0.9f) / (currentEffects[i + 2] * 0.1f)), (ballTransformTarget.position.x / 4.3f) * 12.9f * (1f - ((float)currentEffects[i + 1] - currentEffects[i + 2] * 0.9f) / (currentEffects[i + 2] * 0.1f)), 0);
+                    transform.Rotate((-ballTransformTarget.position.y / 7) * 21 * (1f - (currentEffects[i + 1] - currentEffects[i + 2] * 0.9f) / (currentEffects[i + 2] * 0.1f)), (ballTransformTarget.position.x / 4.3f) * 12.9f * (1f - (currentEffects[i + 1] - currentEffects[i + 2] * 0.9f) / (currentEffects[i + 2] * 0.1f)), 0);
                 }
             }
             else if (currentEffects[i] == 3)
             {
                 if (currentEffects[i + 1] < currentEffects[i + 2] * 0.1f)
                 {
-                    transform.Translate(new Vector3(0, 0, -10 * (((float)currentEffects[i + 1] / (currentEffects[i + 2] * 0.1f)))));
+                    transform.Translate(new Vector3(0, 0, -10 * ((currentEffects[i + 1] / (currentEffects[i + 2] * 0.1f)))));
                 }
                 else if (currentEffects[i + 1] < currentEffects[i + 2] * 0.9f)
                 {
@@ -358,18 +358,18 @@ public class versusCameraAnimations : MonoBehaviour {
                 }
                 else
                 {
-                    transform.Translate(new Vector3(0, 0, -10 * (1f - ((float)currentEffects[i + 1] - currentEffects[i + 2] * 0.9f) / (currentEffects[i + 2] * 0.1f))));
+                    transform.Translate(new Vector3(0, 0, -10 * (1f - (currentEffects[i + 1] - currentEffects[i + 2] * 0.9f) / (currentEffects[i + 2] * 0.1f))));
                 }
             }
             else if (currentEffects[i] == 4)
             {
                 // this is a spin in place effect:
 
-                transform.Rotate(Vector3.forward * ((float)currentEffects[i + 1] / (float)currentEffects[i + 2] * 360));
+                transform.Rotate(Vector3.forward * ((float)currentEffects[i + 1] / currentEffects[i + 2] * 360));
 
                 if (currentEffects[i + 1] < currentEffects[i + 2] * 0.25f)
                 {
-                    transform.Translate(Vector3.back * 5f * ((float)currentEffects[i + 1] / (currentEffects[i + 2] * 0.25f)));
+                    transform.Translate(Vector3.back * 5f * (currentEffects[i + 1] / (currentEffects[i + 2] * 0.25f)));
                 }
                 else if (currentEffects[i + 1] < currentEffects[i + 2] * 0.5f)
                 {
@@ -381,7 +381,7 @@ public class versusCameraAnimations : MonoBehaviour {
                 }
                 else
                 {
-                    transform.Translate(Vector3.back * (5f - 5f * (((float)currentEffects[i + 1] - currentEffects[i + 2] * 0.75f) / (currentEffects[i + 2] * 0.25f))));
+                    transform.Translate(Vector3.back * (5f - 5f * ((currentEffects[i + 1] - currentEffects[i + 2] * 0.75f) / (currentEffects[i + 2] * 0.25f))));
                 }
             }
             // time passed in all payload types:

@@ -52,8 +52,8 @@ public class classicCameraAnimations : MonoBehaviour {
 		transform.position = new Vector3(0,0,-10);
 		transform.rotation = Quaternion.identity;
 
-		if ((float)Screen.width/(float)Screen.height < 0.667f) {
-			GetComponent<Camera>().fieldOfView = 78+(1-(float)Screen.width/(float)Screen.height*1.5f)*65;
+		if ((float)Screen.width/Screen.height < 0.667f) {
+			GetComponent<Camera>().fieldOfView = 78+(1-(float)Screen.width/Screen.height*1.5f)*65;
 		} else {
 			GetComponent<Camera>().fieldOfView = 78;
 		}
@@ -67,58 +67,58 @@ public class classicCameraAnimations : MonoBehaviour {
 			currentEffectLength = currentEffects[currentEffectIndex+2];
 
 			if (currentEffectID == 0) {
-				transform.RotateAround(Vector3.zero,Vector3.right,(float)currentEffectTime/(float)currentEffectLength*360);
+				transform.RotateAround(Vector3.zero,Vector3.right,(float)currentEffectTime/currentEffectLength*360);
 				if (currentEffectTime < currentEffectLength*0.25f) {
-					transform.Translate(Vector3.back*5*((float)currentEffectTime/(currentEffectLength*0.25f)));
+					transform.Translate(Vector3.back*5*(currentEffectTime/(currentEffectLength*0.25f)));
 				} else if (currentEffectTime < currentEffectLength*0.50f) {
 					transform.Translate(Vector3.back*5);
 				} else if (currentEffectTime < currentEffectLength*0.75f) {
 					transform.Translate(Vector3.back*5);
 				} else {
-					transform.Translate(Vector3.back*(5-5*((float)(currentEffectTime-(currentEffectLength*0.75f))/(currentEffectLength*0.25f))));
+					transform.Translate(Vector3.back*(5-5*((currentEffectTime-(currentEffectLength*0.75f))/(currentEffectLength*0.25f))));
 				}
 			} else if (currentEffectID == 1) {
 				if (currentEffectTime < currentEffectLength*0.1f) {
-					transform.RotateAround(Vector3.zero,Vector3.up,((float)currentEffectTime/(currentEffectLength*0.1f))*180);
+					transform.RotateAround(Vector3.zero,Vector3.up,(currentEffectTime/(currentEffectLength*0.1f))*180);
 				} else if (currentEffectTime < currentEffectLength*0.9f) {
 					transform.RotateAround(Vector3.zero,Vector3.up,180);
 				} else {
-					transform.RotateAround(Vector3.zero,Vector3.down,180-((float)(currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f))*180);
+					transform.RotateAround(Vector3.zero,Vector3.down,180-((currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f))*180);
 				}
 			} else if (currentEffectID == 2) {
 				if (currentEffectTime < currentEffectLength*0.1f) {
-					transform.Rotate((-ballTransformTarget.position.y/7)*21*((float)currentEffectTime/(currentEffectLength*0.1f)),(ballTransformTarget.position.x/4.3f)*12.9f*((float)currentEffectTime/(currentEffectLength*0.1f)),0);
+					transform.Rotate((-ballTransformTarget.position.y/7)*21*(currentEffectTime/(currentEffectLength*0.1f)),(ballTransformTarget.position.x/4.3f)*12.9f*(currentEffectTime/(currentEffectLength*0.1f)),0);
 				} else if (currentEffectTime < currentEffectLength*0.9f) {
 					transform.Rotate((-ballTransformTarget.position.y/7)*21,(ballTransformTarget.position.x/4.3f)*12.9f,0);
 				} else {
-					transform.Rotate((-ballTransformTarget.position.y/7)*21*(1-((float)(currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f))),(ballTransformTarget.position.x/4.3f)*12.9f*(1-((float)(currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f))),0);
+					transform.Rotate((-ballTransformTarget.position.y/7)*21*(1-((currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f))),(ballTransformTarget.position.x/4.3f)*12.9f*(1-((currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f))),0);
 				}
 			} else if (currentEffectID == 3) {
 				if (currentEffectTime < currentEffectLength*0.1f) {
-					transform.position += new Vector3(batTransformTarget.position.x*((float)currentEffectTime/(currentEffectLength*0.1f)),0,0);
+					transform.position += new Vector3(batTransformTarget.position.x*(currentEffectTime/(currentEffectLength*0.1f)),0,0);
 				} else if (currentEffectTime < currentEffectLength*0.9f) {
 					transform.position += new Vector3(batTransformTarget.position.x,0,0);
 				} else {
-					transform.position += new Vector3(batTransformTarget.position.x*(1-((float)(currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f))),0,0);
+					transform.position += new Vector3(batTransformTarget.position.x*(1-((currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f))),0,0);
 				}
 			} else if (currentEffectID == 4) {
 				if (currentEffectTime < currentEffectLength*0.1f) {
-					transform.Translate(new Vector3(0,0,-10*((float)currentEffectTime/(currentEffectLength*0.1f))));
+					transform.Translate(new Vector3(0,0,-10*(currentEffectTime/(currentEffectLength*0.1f))));
 				} else if (currentEffectTime < currentEffectLength*0.9f) {
 					transform.Translate(new Vector3(0,0,-10));
 				} else {
-					transform.Translate(new Vector3(0,0,-10*(1-((float)(currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f)))));
+					transform.Translate(new Vector3(0,0,-10*(1-((currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f)))));
 				}
 			} else if (currentEffectID == 5) {			
-				transform.Rotate(Vector3.forward*((float)currentEffectTime/(float)currentEffectLength*360));
+				transform.Rotate(Vector3.forward*((float)currentEffectTime/currentEffectLength*360));
 				if (currentEffectTime < currentEffectLength*0.25f) {
-					transform.Translate(Vector3.back*5*((float)currentEffectTime/(currentEffectLength*0.25f)));
+					transform.Translate(Vector3.back*5*(currentEffectTime/(currentEffectLength*0.25f)));
 				} else if (currentEffectTime < currentEffectLength*0.50f) {
 					transform.Translate(Vector3.back*5);
 				} else if (currentEffectTime < currentEffectLength*0.75f) {
 					transform.Translate(Vector3.back*5);
 				} else {
-					transform.Translate(Vector3.back*(5-5*((float)(currentEffectTime-(currentEffectLength*0.75f))/(currentEffectLength*0.25f))));
+					transform.Translate(Vector3.back*(5-5*((currentEffectTime-(currentEffectLength*0.75f))/(currentEffectLength*0.25f))));
 				}
 			}
 

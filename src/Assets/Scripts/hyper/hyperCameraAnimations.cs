@@ -54,8 +54,8 @@ public class hyperCameraAnimations : MonoBehaviour {
 		GetComponent<UnityStandardAssets.ImageEffects.Fisheye>().enabled = false;
 		GetComponent<UnityStandardAssets.ImageEffects.Fisheye>().strengthX = 0;
 		GetComponent<UnityStandardAssets.ImageEffects.Fisheye>().strengthY = 0;
-		if ((float)Screen.width/(float)Screen.height < 0.667f) {
-			GetComponent<Camera>().fieldOfView = 78+(1-(float)Screen.width/(float)Screen.height*1.5f)*65;
+		if ((float)Screen.width/Screen.height < 0.667f) {
+			GetComponent<Camera>().fieldOfView = 78+(1-(float)Screen.width/Screen.height*1.5f)*65;
 		} else {
 			GetComponent<Camera>().fieldOfView = 78;
 		}
@@ -70,71 +70,71 @@ public class hyperCameraAnimations : MonoBehaviour {
 			
 			if (currentEffectID == 0) {
 				if (currentEffectTime < currentEffectLength*0.1f) {
-					transform.RotateAround(Vector3.zero,Vector3.up,(batTransformTarget.position.x/7.2f)*((float)currentEffectTime/(currentEffectLength*0.1f)*90));
+					transform.RotateAround(Vector3.zero,Vector3.up,(batTransformTarget.position.x/7.2f)*(currentEffectTime/(currentEffectLength*0.1f)*90));
 				} else if (currentEffectTime < currentEffectLength*0.9f) {
 					transform.RotateAround(Vector3.zero,Vector3.up,(batTransformTarget.position.x/7.2f)*90);
 				} else {
-					transform.RotateAround(Vector3.zero,Vector3.up,(batTransformTarget.position.x/7.2f)*(1-((float)(currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f)))*90);
+					transform.RotateAround(Vector3.zero,Vector3.up,(batTransformTarget.position.x/7.2f)*(1-((currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f)))*90);
 				}
 			} else if (currentEffectID == 1) {
-				transform.Rotate(Vector3.forward*((float)currentEffectTime/(float)currentEffectLength*-720));
+				transform.Rotate(Vector3.forward*((float)currentEffectTime/currentEffectLength*-720));
 				if (currentEffectTime < currentEffectLength*0.1f) {
-					transform.Translate(Vector3.back*5*((float)currentEffectTime/(currentEffectLength*0.1f)));
+					transform.Translate(Vector3.back*5*(currentEffectTime/(currentEffectLength*0.1f)));
 				} else if (currentEffectTime < currentEffectLength*0.9f) {
 					transform.Translate(Vector3.back*5);
 				} else {
-					transform.Translate(Vector3.back*(5-5*((float)(currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f))));
+					transform.Translate(Vector3.back*(5-5*((currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f))));
 				}
 			} else if (currentEffectID == 2) {
 				if (currentEffectTime < currentEffectLength*0.1f) {
-					transform.Translate(new Vector3(0,0,-10*((float)currentEffectTime/(currentEffectLength*0.1f))));
+					transform.Translate(new Vector3(0,0,-10*(currentEffectTime/(currentEffectLength*0.1f))));
 				} else if (currentEffectTime < currentEffectLength*0.9f) {
 					transform.Translate(new Vector3(0,0,-10));
 				} else {
-					transform.Translate(new Vector3(0,0,-10*(1-((float)(currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f)))));
+					transform.Translate(new Vector3(0,0,-10*(1-((currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f)))));
 				}
 			}
 			
 			if (currentEffectID == 3) {
-				transform.RotateAround(Vector3.zero,Vector3.left,(float)currentEffectTime/(float)currentEffectLength*360);
+				transform.RotateAround(Vector3.zero,Vector3.left,(float)currentEffectTime/currentEffectLength*360);
 				if (currentEffectTime < currentEffectLength*0.25f) {
-					transform.Translate(Vector3.back*5*((float)currentEffectTime/(currentEffectLength*0.25f)));
+					transform.Translate(Vector3.back*5*(currentEffectTime/(currentEffectLength*0.25f)));
 				} else if (currentEffectTime < currentEffectLength*0.50f) {
 					transform.Translate(Vector3.back*5);
 				} else if (currentEffectTime < currentEffectLength*0.75f) {
 					transform.Translate(Vector3.back*5);
 				} else {
-					transform.Translate(Vector3.back*(5-5*((float)(currentEffectTime-(currentEffectLength*0.75f))/(currentEffectLength*0.25f))));
+					transform.Translate(Vector3.back*(5-5*((currentEffectTime-(currentEffectLength*0.75f))/(currentEffectLength*0.25f))));
 				}
 			} else if (currentEffectID == 4) {
 				GetComponent<UnityStandardAssets.ImageEffects.BlurOptimized>().enabled = true;
 				if (currentEffectTime < currentEffectLength*0.1f) {
-					GetComponent<UnityStandardAssets.ImageEffects.BlurOptimized>().blurSize += 7*((float)currentEffectTime/(currentEffectLength*0.1f));
+					GetComponent<UnityStandardAssets.ImageEffects.BlurOptimized>().blurSize += 7*(currentEffectTime/(currentEffectLength*0.1f));
 				} else if (currentEffectTime < currentEffectLength*0.9f) {
 					GetComponent<UnityStandardAssets.ImageEffects.BlurOptimized>().blurSize += 7;
 				} else {
-					GetComponent<UnityStandardAssets.ImageEffects.BlurOptimized>().blurSize += 7*(1-((float)(currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f)));
+					GetComponent<UnityStandardAssets.ImageEffects.BlurOptimized>().blurSize += 7*(1-((currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f)));
 				}
 			} else if (currentEffectID == 5) {
 				GetComponent<UnityStandardAssets.ImageEffects.Twirl>().enabled = true;
 				if (currentEffectTime < currentEffectLength*0.1f) {
-					GetComponent<UnityStandardAssets.ImageEffects.Twirl>().angle += 70*((float)currentEffectTime/(currentEffectLength*0.1f));
+					GetComponent<UnityStandardAssets.ImageEffects.Twirl>().angle += 70*(currentEffectTime/(currentEffectLength*0.1f));
 				} else if (currentEffectTime < currentEffectLength*0.9f) {
 					GetComponent<UnityStandardAssets.ImageEffects.Twirl>().angle += 70;
 				} else {
-					GetComponent<UnityStandardAssets.ImageEffects.Twirl>().angle += 70*(1-((float)(currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f)));
+					GetComponent<UnityStandardAssets.ImageEffects.Twirl>().angle += 70*(1-((currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f)));
 				}
 			} else if (currentEffectID == 6) {
 				GetComponent<UnityStandardAssets.ImageEffects.Fisheye>().enabled = true;
 				if (currentEffectTime < currentEffectLength*0.1f) {
-					GetComponent<UnityStandardAssets.ImageEffects.Fisheye>().strengthX += -0.8f*((float)currentEffectTime/(currentEffectLength*0.1f));
-					GetComponent<UnityStandardAssets.ImageEffects.Fisheye>().strengthY += -0.8f*((float)currentEffectTime/(currentEffectLength*0.1f));
+					GetComponent<UnityStandardAssets.ImageEffects.Fisheye>().strengthX += -0.8f*(currentEffectTime/(currentEffectLength*0.1f));
+					GetComponent<UnityStandardAssets.ImageEffects.Fisheye>().strengthY += -0.8f*(currentEffectTime/(currentEffectLength*0.1f));
 				} else if (currentEffectTime < currentEffectLength*0.9f) {
 					GetComponent<UnityStandardAssets.ImageEffects.Fisheye>().strengthX += -0.8f;
 					GetComponent<UnityStandardAssets.ImageEffects.Fisheye>().strengthY += -0.8f;
 				} else {
-					GetComponent<UnityStandardAssets.ImageEffects.Fisheye>().strengthX += -0.8f*(1-((float)(currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f)));
-					GetComponent<UnityStandardAssets.ImageEffects.Fisheye>().strengthY += -0.8f*(1-((float)(currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f)));
+					GetComponent<UnityStandardAssets.ImageEffects.Fisheye>().strengthX += -0.8f*(1-((currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f)));
+					GetComponent<UnityStandardAssets.ImageEffects.Fisheye>().strengthY += -0.8f*(1-((currentEffectTime-(currentEffectLength*0.9f))/(currentEffectLength*0.1f)));
 				}
 			}
 			

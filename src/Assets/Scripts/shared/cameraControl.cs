@@ -4,8 +4,8 @@ public class cameraControl : MonoBehaviour {
 	private Color darkColor;
 
 	private void Start () {
-		if ((float)Screen.width/(float)Screen.height < 0.667f) {
-			GetComponent<Camera>().fieldOfView = 78+(1-(float)Screen.width/(float)Screen.height*1.5f)*65;
+		if ((float)Screen.width/Screen.height < 0.667f) {
+			GetComponent<Camera>().fieldOfView = 78+(1-(float)Screen.width/Screen.height*1.5f)*65;
 		} else {
 			GetComponent<Camera>().fieldOfView = 78;
 		}
