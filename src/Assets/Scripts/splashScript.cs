@@ -7,9 +7,6 @@ public class splashScript : MonoBehaviour
         Application.LoadLevel("menu");
     }
 
-	public splashScript(){
-	}
-
     // Use this for initialization
     void Start(){
         Invoke("moveNext", 2f);
